@@ -9,13 +9,13 @@ using Spine.Unity;
 public static class Host
 {
     /// <summary>
-    /// Loads the scene "Scene" as the engine would: the DataManager (which loads the data), the
-    /// HUD, the ads and the popup manager with its prefabs.
+    /// Loads the scene "Scene" as the engine would: the DataManager (which loads the data and is
+    /// kept across scenes), the HUD, the ads and the popup manager with its prefabs.
     /// </summary>
-    public static void StartGame()
+    public static DataManager StartGame()
     {
         SceneManager.LoadScene("Scene");
-        new GameObject("DataManager").AddComponent<DataManager>();
+        DataManager DM = DataManager.instance;
         new GameObject("AdsManager").AddComponent<AdsManager>();
 
         GameManager GM = new GameObject("GameManager").AddComponent<GameManager>();
@@ -29,6 +29,7 @@ public static class Host
         popups.ToastLabel = Child<UILabel>(popups.transform, "ToastLabel");
         popups.ToastLabel.gameObject.SetActive(false);
         popups.PopupPrefabs = new GameObject[] { SpecialDungeonResultPopupPrefab(), FreeFactoryPopupPrefab() };
+        return DM;
     }
 
     public static void Frames(int count, float deltaTime = 1f / 30f)

@@ -12,9 +12,8 @@ public static class Program
     public static void Main()
     {
         Console.WriteLine("Player data: " + Application.persistentDataPath);
-        Host.StartGame();
+        DM = Host.StartGame();
         Host.Frames(3);
-        DM = DataManager.instance;
         Totals("At start");
 
         foreach (HDDefine.FreeFactoryType type in Enum.GetValues(typeof(HDDefine.FreeFactoryType)))

@@ -19,8 +19,7 @@ public static class TestGame
             if (kept != null)
                 UnityEngine.Object.Destroy(kept.gameObject);
         }
-        Host.StartGame();
-        return DataManager.instance;
+        return Host.StartGame();
     }
 
     /// <summary>Frames until the condition holds, at most the given game seconds.</summary>
