@@ -71,7 +71,13 @@ public static class Program
         DungeonObject dungeon = Host.BuildDungeon();
         for (int i = 0; i < weapons; i++)
             Host.Equip(dungeon, i, attack, attackTime);
+        EquipWeapon first = dungeon.mDungeonEquipObjects[0].mUO;
+        first.mSkillRetainTime = 5f;
+        first.mSkillCoolTime = 10f;
+        first.vSkillAbilityValue[HDDefine.SkillType.Active_GoldUp].mSingle = 1000f;
         dungeon.StartSpecialDungeon(HDDefine.DungeonType.TreasureDungeon);
+        dungeon.ClickSkill(0);
+        Console.WriteLine("Tapped the slot 0 skill (gold +10%): " + dungeon.mSkillUseState[0]);
         Run(dungeon);
     }
 

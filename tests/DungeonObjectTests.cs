@@ -78,6 +78,32 @@ public class DungeonObjectTests
     }
 
     [Fact]
+    public void ATappedSkillIsUsedForItsRetainTimeThenCoolsDown()
+    {
+        TestGame.Start();
+        DungeonObject dungeon = Party(2, 0, 1f);
+        EquipWeapon weapon = dungeon.mDungeonEquipObjects[0].mUO;
+        weapon.mSkillRetainTime = 2f;
+        weapon.mSkillCoolTime = 3f;
+        dungeon.StartSpecialDungeon(DungeonType.WorldDungeon);
+        GameObject effect = dungeon.mDungeonEquipObjects[0].mSkillUsePossibleEffect;
+        Assert.True(effect.activeSelf);
+        Assert.False(dungeon.mDungeonEquipObjects[1].mSkillUsePossibleEffect.activeSelf);
+
+        dungeon.ClickSkill(0);
+        dungeon.ClickSkill(1);
+        Assert.Equal(new[] { SkillUseState.Using, SkillUseState.None }, new[] { dungeon.mSkillUseState[0], dungeon.mSkillUseState[1] });
+        Assert.False(effect.activeSelf);
+        Host.Frames(61);
+        Assert.Equal(SkillUseState.CoolTime, dungeon.mSkillUseState[0]);
+        dungeon.ClickSkill(0);
+        Assert.Equal(SkillUseState.CoolTime, dungeon.mSkillUseState[0]);
+        Host.Frames(91);
+        Assert.Equal(SkillUseState.None, dungeon.mSkillUseState[0]);
+        Assert.True(effect.activeSelf);
+    }
+
+    [Fact]
     public void AHealStopsAtMaxHPAndIsCutByHealDown()
     {
         TestGame.Start();

@@ -30,6 +30,11 @@ public class FreeFactoryPopupTests
         Assert.StartsWith("Next claim in 00:5", popup.ReaminTimeLabel.text);
         Assert.Equal(HDUtil.hexToColor("777777"), popup.ButtonSprite.color);
 
+        DM.FreeGoldADWaitDate = HDTime.Time.AddSeconds(-1);
+        Host.Frames(1);
+        Assert.Equal("Ready to claim!", popup.ReaminTimeLabel.text);
+        Assert.Equal(HDUtil.hexToColor("FFFFFF"), popup.buttonObject.defaultColor);
+
         popup.CloseGamblePopup();
         Assert.True(AdsManager.Instance.mBottomBannerShowFlag);
         Assert.Null(UnityEngine.Object.FindObjectOfType<FreeFactoryPopup>());
