@@ -322,20 +322,20 @@ public class FreeFactoryPopup : PopupBase {
 				else
 				{
 					System.TimeSpan ts = System.TimeSpan.FromSeconds((DataManager.instance.FreeMagicStoneFactoryWaitDate - HDTime.Time).TotalSeconds);
-					// The ready text and white button are applied only when the last drawn seconds
-					// value is nonzero. Entering with Seconds at 0 leaves SecondBackup at 0, which
-					// keeps this branch from repeating on later frames.
-					if(ts.TotalSeconds <= 0 && SecondBackup != 0)
+					// The ready text and white button are applied once; SecondBackup -1 marks them
+					// drawn, a value that no countdown second takes. The countdown is drawn only
+					// while the wait lasts.
+					if(ts.TotalSeconds <= 0 && SecondBackup != -1)
 					{
 						ReaminTimeLabel.ForceText(TextManager.instance.GetText("FactoryReward11Text"));
-						SecondBackup = ts.Seconds;
+						SecondBackup = -1;
 
 						ButtonSprite.color = HDUtil.hexToColor("FFFFFF");
 						buttonObject.defaultColor = ButtonSprite.color;
 						buttonObject.hover = ButtonSprite.color;
 						buttonObject.pressed = ButtonSprite.color;
 					}
-					else	if(SecondBackup != ts.Seconds)
+					else	if(ts.TotalSeconds > 0 && SecondBackup != ts.Seconds)
 					{
 						ReaminTimeLabel.ForceText(string.Format(TextManager.instance.GetText("FactoryReward4Text"), ts.Minutes, ts.Seconds));
 						SecondBackup = ts.Seconds;
@@ -356,17 +356,17 @@ public class FreeFactoryPopup : PopupBase {
 				else
 				{
 					System.TimeSpan ts = System.TimeSpan.FromSeconds((DataManager.instance.FreeGambleFactoryWaitDate - HDTime.Time).TotalSeconds);
-					if(ts.TotalSeconds <= 0 && SecondBackup != 0)
+					if(ts.TotalSeconds <= 0 && SecondBackup != -1)
 					{
 						ReaminTimeLabel.ForceText(TextManager.instance.GetText("FactoryReward11Text"));
-						SecondBackup = ts.Seconds;
+						SecondBackup = -1;
 
 						ButtonSprite.color = HDUtil.hexToColor("FFFFFF");
 						buttonObject.defaultColor = ButtonSprite.color;
 						buttonObject.hover = ButtonSprite.color;
 						buttonObject.pressed = ButtonSprite.color;
 					}
-					else if(SecondBackup != ts.Seconds)
+					else if(ts.TotalSeconds > 0 && SecondBackup != ts.Seconds)
 					{
 						ReaminTimeLabel.ForceText(string.Format(TextManager.instance.GetText("FactoryReward4Text"), ts.Minutes, ts.Seconds));
 						SecondBackup = ts.Seconds;
@@ -387,17 +387,17 @@ public class FreeFactoryPopup : PopupBase {
 				else
 				{
 					System.TimeSpan ts = System.TimeSpan.FromSeconds((DataManager.instance.FreeGoldADWaitDate - HDTime.Time).TotalSeconds);
-					if(ts.TotalSeconds <= 0 && SecondBackup != 0)
+					if(ts.TotalSeconds <= 0 && SecondBackup != -1)
 					{
 						ReaminTimeLabel.ForceText(TextManager.instance.GetText("FactoryReward11Text"));
-						SecondBackup = ts.Seconds;
+						SecondBackup = -1;
 
 						ButtonSprite.color = HDUtil.hexToColor("FFFFFF");
 						buttonObject.defaultColor = ButtonSprite.color;
 						buttonObject.hover = ButtonSprite.color;
 						buttonObject.pressed = ButtonSprite.color;
 					}
-					else if(SecondBackup != ts.Seconds)
+					else if(ts.TotalSeconds > 0 && SecondBackup != ts.Seconds)
 					{
 						ReaminTimeLabel.ForceText(string.Format(TextManager.instance.GetText("FactoryReward4Text"), ts.Minutes, ts.Seconds));
 						SecondBackup = ts.Seconds;
@@ -418,17 +418,17 @@ public class FreeFactoryPopup : PopupBase {
 				else
 				{
 					System.TimeSpan ts = System.TimeSpan.FromSeconds((DataManager.instance.FreeTicketADWaitDate - HDTime.Time).TotalSeconds);
-					if(ts.TotalSeconds <= 0 && SecondBackup != 0)
+					if(ts.TotalSeconds <= 0 && SecondBackup != -1)
 					{
 						ReaminTimeLabel.ForceText(TextManager.instance.GetText("FactoryReward11Text"));
-						SecondBackup = ts.Seconds;
+						SecondBackup = -1;
 
 						ButtonSprite.color = HDUtil.hexToColor("FFFFFF");
 						buttonObject.defaultColor = ButtonSprite.color;
 						buttonObject.hover = ButtonSprite.color;
 						buttonObject.pressed = ButtonSprite.color;
 					}
-					else if(SecondBackup != ts.Seconds)
+					else if(ts.TotalSeconds > 0 && SecondBackup != ts.Seconds)
 					{
 						ReaminTimeLabel.ForceText(string.Format(TextManager.instance.GetText("FactoryReward4Text"), ts.Minutes, ts.Seconds));
 						SecondBackup = ts.Seconds;

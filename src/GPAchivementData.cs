@@ -21,6 +21,9 @@ public class GPAchivementData : HDDataFile
     /// </summary>
     public string isCompleteAchiev(HDDefine.AchievementType aType, int count)
     {
+        if (!mData.ContainsKey(aType))
+            return string.Empty;
+
         for (int i = 0; i < mData[aType].Count; i++)
         {
             if (!mData[aType][i].bCompleteFlag)

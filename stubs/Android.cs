@@ -1,5 +1,6 @@
 // Stand-in for Unity's Android bridge and the device behind it. The activity runs a runnable at
-// once; the native plug-in's static calls are answered by method name from this machine.
+// once, as on the device's UI thread, where the engine's main-thread-only members refuse to answer;
+// the native plug-in's static calls are answered by method name from this machine.
 using System;
 using System.Globalization;
 using System.IO;
@@ -10,6 +11,15 @@ namespace UnityEngine
 
     public class AndroidJavaObject
     {
+        [ThreadStatic]
+        internal static bool onUiThread;
+
+        internal static void MainThreadOnly(string member)
+        {
+            if (onUiThread)
+                throw new InvalidOperationException(member + " can only be called from the main thread.");
+        }
+
         public T Call<T>(string methodName, params object[] args)
         {
             if (methodName == "getApplicationContext")
@@ -21,7 +31,9 @@ namespace UnityEngine
         {
             if (methodName != "runOnUiThread")
                 throw new MissingMethodException("AndroidJavaObject", methodName);
-            ((AndroidJavaRunnable)args[0])();
+            onUiThread = true;
+            try { ((AndroidJavaRunnable)args[0])(); }
+            finally { onUiThread = false; }
         }
     }
 

@@ -50,6 +50,7 @@ public class DataTableTests
         Assert.Equal("ACH_MONSTER_KILL_3", data.isCompleteAchiev(AchievementType.MonsterKill, 100));
         Assert.Equal("ACH_MONSTER_KILL_100", data.isCompleteAchiev(AchievementType.MonsterKill, 100));
         Assert.Equal(string.Empty, data.isCompleteAchiev(AchievementType.MonsterKill, 100));
+        Assert.Equal(string.Empty, data.isCompleteAchiev(AchievementType.ItemGet, 100));
         Assert.True(data.GetData()[0].bCompleteFlag);
         Assert.Equal("ios.world.stage.clear.1", data.GetData()[2].striOSCode);
     }

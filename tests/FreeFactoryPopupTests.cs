@@ -30,7 +30,10 @@ public class FreeFactoryPopupTests
         Assert.StartsWith("Next claim in 00:5", popup.ReaminTimeLabel.text);
         Assert.Equal(HDUtil.hexToColor("777777"), popup.ButtonSprite.color);
 
-        DM.FreeGoldADWaitDate = HDTime.Time.AddSeconds(-1);
+        DM.FreeGoldADWaitDate = HDTime.Time.AddSeconds(0.5);
+        Host.Frames(1);
+        Assert.Equal("Next claim in 00:00", popup.ReaminTimeLabel.text);
+        DM.FreeGoldADWaitDate = HDTime.Time.AddSeconds(-1.5);
         Host.Frames(1);
         Assert.Equal("Ready to claim!", popup.ReaminTimeLabel.text);
         Assert.Equal(HDUtil.hexToColor("FFFFFF"), popup.buttonObject.defaultColor);

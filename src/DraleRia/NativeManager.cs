@@ -116,13 +116,16 @@ namespace DraleRia
         private static Action<AndroidJavaClass, AndroidJavaObject> rm;
         public static void GetLogger(){           
             string hdutil = "honeydew.com.hdutil.HDUtil";
+            // Read here on Unity's main thread: the UI thread may not ask the engine for them.
+            string dataPath = Application.dataPath, uniqueID = DataManager.instance.UniqueID;
                         
-            // The delegate is built once and reused on later calls.
+            // The delegate is built once and reused on later calls; the path and the device id it
+            // keeps from the first call stay the same for the install.
             if(rm == null)
                 rm = (jc, app) => {
                     // m_logger is set only when this UI-thread call finishes, so Logger stays null
                     // until then; the native result is stored URL-escaped.
-                    m_logger = WWW.EscapeURL(jc.CallStatic<string>("SettingUp", app, Application.dataPath, HDLog.Log, DataManager.instance.UniqueID));
+                    m_logger = WWW.EscapeURL(jc.CallStatic<string>("SettingUp", app, dataPath, HDLog.Log, uniqueID));
                 };
             runOnUIThread(hdutil, rm);
         }
