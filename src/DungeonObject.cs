@@ -311,7 +311,7 @@ public partial class DungeonObject : MonoBehaviour
                 // Slot 1 is checked first and joined to slot 0 by else-if, so at most one HP
                 // threshold fires per frame. The other can fire on a later frame if HP is still
                 // low enough.
-                if (!mInabilityUsedFlag[1] && (float)mMonsterData.HP / (float)mMonsterData.MaxHP <= Common.TreasureDungeonHPPercent[1])
+                if (!mInabilityUsedFlag[1] && (float)mMonsterData.HP / mMonsterData.MaxHP <= Common.TreasureDungeonHPPercent[1])
                 {
                     mInabilityUsedFlag[1] = true;
 
@@ -343,7 +343,7 @@ public partial class DungeonObject : MonoBehaviour
                         }
                     }
                 }
-                else if (!mInabilityUsedFlag[0] && (float)mMonsterData.HP / (float)mMonsterData.MaxHP <= Common.TreasureDungeonHPPercent[0])
+                else if (!mInabilityUsedFlag[0] && (float)mMonsterData.HP / mMonsterData.MaxHP <= Common.TreasureDungeonHPPercent[0])
                 {
                     mInabilityUsedFlag[0] = true;
 

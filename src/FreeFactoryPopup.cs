@@ -123,7 +123,7 @@ public class FreeFactoryPopup : PopupBase {
 				{
 					// Negative once the wait date has passed; zero or less means a claim is
 					// available.
-					System.TimeSpan ts = System.TimeSpan.FromSeconds((DataManager.instance.FreeMagicStoneFactoryWaitDate - HDTime.Time).TotalSeconds);
+					System.TimeSpan ts = DataManager.instance.FreeMagicStoneFactoryWaitDate - HDTime.Time;
 					if(ts.TotalSeconds <= 0)
 					{
 						ReaminTimeLabel.ForceText(TextManager.instance.GetText("FactoryReward11Text"));
@@ -170,7 +170,7 @@ public class FreeFactoryPopup : PopupBase {
 				}
 				else
 				{
-					System.TimeSpan ts = System.TimeSpan.FromSeconds((DataManager.instance.FreeGambleFactoryWaitDate - HDTime.Time).TotalSeconds);
+					System.TimeSpan ts = DataManager.instance.FreeGambleFactoryWaitDate - HDTime.Time;
 					if(ts.TotalSeconds <= 0)
 					{
 						ReaminTimeLabel.ForceText(TextManager.instance.GetText("FactoryReward11Text"));
@@ -214,7 +214,7 @@ public class FreeFactoryPopup : PopupBase {
 				}
 				else
 				{
-					System.TimeSpan ts = System.TimeSpan.FromSeconds((DataManager.instance.FreeGoldADWaitDate - HDTime.Time).TotalSeconds);
+					System.TimeSpan ts = DataManager.instance.FreeGoldADWaitDate - HDTime.Time;
 					if(ts.TotalSeconds <= 0)
 					{
 						ReaminTimeLabel.ForceText(TextManager.instance.GetText("FactoryReward11Text"));
@@ -259,7 +259,7 @@ public class FreeFactoryPopup : PopupBase {
 				}
 				else
 				{
-					System.TimeSpan ts = System.TimeSpan.FromSeconds((DataManager.instance.FreeTicketADWaitDate - HDTime.Time).TotalSeconds);
+					System.TimeSpan ts = DataManager.instance.FreeTicketADWaitDate - HDTime.Time;
 					if(ts.TotalSeconds <= 0)
 					{
 						ReaminTimeLabel.ForceText(TextManager.instance.GetText("FactoryReward11Text"));
@@ -321,7 +321,7 @@ public class FreeFactoryPopup : PopupBase {
 				}
 				else
 				{
-					System.TimeSpan ts = System.TimeSpan.FromSeconds((DataManager.instance.FreeMagicStoneFactoryWaitDate - HDTime.Time).TotalSeconds);
+					System.TimeSpan ts = DataManager.instance.FreeMagicStoneFactoryWaitDate - HDTime.Time;
 					// The ready text and white button are applied once; SecondBackup -1 marks them
 					// drawn, a value that no countdown second takes. The countdown is drawn only
 					// while the wait lasts.
@@ -355,7 +355,7 @@ public class FreeFactoryPopup : PopupBase {
 				}
 				else
 				{
-					System.TimeSpan ts = System.TimeSpan.FromSeconds((DataManager.instance.FreeGambleFactoryWaitDate - HDTime.Time).TotalSeconds);
+					System.TimeSpan ts = DataManager.instance.FreeGambleFactoryWaitDate - HDTime.Time;
 					if(ts.TotalSeconds <= 0 && SecondBackup != -1)
 					{
 						ReaminTimeLabel.ForceText(TextManager.instance.GetText("FactoryReward11Text"));
@@ -386,7 +386,7 @@ public class FreeFactoryPopup : PopupBase {
 				}
 				else
 				{
-					System.TimeSpan ts = System.TimeSpan.FromSeconds((DataManager.instance.FreeGoldADWaitDate - HDTime.Time).TotalSeconds);
+					System.TimeSpan ts = DataManager.instance.FreeGoldADWaitDate - HDTime.Time;
 					if(ts.TotalSeconds <= 0 && SecondBackup != -1)
 					{
 						ReaminTimeLabel.ForceText(TextManager.instance.GetText("FactoryReward11Text"));
@@ -417,7 +417,7 @@ public class FreeFactoryPopup : PopupBase {
 				}
 				else
 				{
-					System.TimeSpan ts = System.TimeSpan.FromSeconds((DataManager.instance.FreeTicketADWaitDate - HDTime.Time).TotalSeconds);
+					System.TimeSpan ts = DataManager.instance.FreeTicketADWaitDate - HDTime.Time;
 					if(ts.TotalSeconds <= 0 && SecondBackup != -1)
 					{
 						ReaminTimeLabel.ForceText(TextManager.instance.GetText("FactoryReward11Text"));
@@ -468,7 +468,7 @@ public class FreeFactoryPopup : PopupBase {
 		switch(mType)
 		{
 			case HDDefine.FreeFactoryType.MagicStone:
-				System.TimeSpan ts = System.TimeSpan.FromSeconds((DataManager.instance.FreeMagicStoneFactoryWaitDate - HDTime.Time).TotalSeconds);
+				System.TimeSpan ts = DataManager.instance.FreeMagicStoneFactoryWaitDate - HDTime.Time;
 
 				// A claim needs both a remaining count today and an elapsed wait. Otherwise
 				// nothing is granted and nothing is saved.
@@ -482,8 +482,7 @@ public class FreeFactoryPopup : PopupBase {
 					// The lottery result is used as an index into Common.FreeMagicRewardValue, so
 					// the two must have matching lengths.
 					int index = DataManager.instance.GetLottery(Common.FreeMagicLottery);
-					int reward = 0;
-					reward = Common.FreeMagicRewardValue[index];
+					int reward = Common.FreeMagicRewardValue[index];
 
 					PopupManager.instance.CreateToast(string.Format(TextManager.instance.GetText("FactoryReward7Text"), reward), false);
 					DataManager.instance.addCash(reward);
@@ -499,14 +498,13 @@ public class FreeFactoryPopup : PopupBase {
 				}
 				break;
 			case HDDefine.FreeFactoryType.Gamble:
-			System.TimeSpan ts1 = System.TimeSpan.FromSeconds((DataManager.instance.FreeGambleFactoryWaitDate - HDTime.Time).TotalSeconds);
+			System.TimeSpan ts1 = DataManager.instance.FreeGambleFactoryWaitDate - HDTime.Time;
 
 				if(DataManager.instance.sFreeGambleFactoryTodayCount.Value != 0 && ts1.TotalSeconds <= 0)
 				{
 					DataManager.instance.sFreeGambleFactoryTodayCount.Value--;
 
 					int index = DataManager.instance.GetLottery(Common.FreeGambleLottery);
-					int reward = 0;
 
 					// Lottery indexes 0 to 3 grant normal gamble tickets and 4 to 6 grant best
 					// tickets. Any other index grants nothing, while the count is still spent and
@@ -540,7 +538,7 @@ public class FreeFactoryPopup : PopupBase {
 				}
 				break;
 			case HDDefine.FreeFactoryType.Gold:
-				System.TimeSpan ts2 = System.TimeSpan.FromSeconds((DataManager.instance.FreeGoldADWaitDate - HDTime.Time).TotalSeconds);
+				System.TimeSpan ts2 = DataManager.instance.FreeGoldADWaitDate - HDTime.Time;
 
 				if(DataManager.instance.sFreeGoldADTodayCount.Value != 0 && ts2.TotalSeconds <= 0)
 				{
@@ -559,7 +557,7 @@ public class FreeFactoryPopup : PopupBase {
 				}
 				break;
 			case HDDefine.FreeFactoryType.Ticket:
-				System.TimeSpan ts3 = System.TimeSpan.FromSeconds((DataManager.instance.FreeTicketADWaitDate - HDTime.Time).TotalSeconds);
+				System.TimeSpan ts3 = DataManager.instance.FreeTicketADWaitDate - HDTime.Time;
 
 				if(DataManager.instance.sFreeTicketADTodayCount.Value != 0 && ts3.TotalSeconds <= 0)
 				{
