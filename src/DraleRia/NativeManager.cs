@@ -113,7 +113,7 @@ namespace DraleRia
         public static string Logger { get { return m_logger; } }
 
         private static string m_logger;
-        private static Action<AndroidJavaClass, AndroidJavaObject> rm;
+        private static Action<AndroidJavaClass, AndroidJavaObject> loggerSetUp;
         public static void GetLogger(){           
             string hdutil = "honeydew.com.hdutil.HDUtil";
             // Read here on Unity's main thread: the UI thread may not ask the engine for them.
@@ -121,13 +121,13 @@ namespace DraleRia
                         
             // The delegate is built once and reused on later calls; the path and the device id it
             // keeps from the first call stay the same for the install.
-            if(rm == null)
-                rm = (jc, app) => {
+            if(loggerSetUp == null)
+                loggerSetUp = (jc, app) => {
                     // m_logger is set only when this UI-thread call finishes, so Logger stays null
                     // until then; the native result is stored URL-escaped.
                     m_logger = WWW.EscapeURL(jc.CallStatic<string>("SettingUp", app, dataPath, HDLog.Log, uniqueID));
                 };
-            runOnUIThread(hdutil, rm);
+            runOnUIThread(hdutil, loggerSetUp);
         }
     }
 }
